@@ -1,0 +1,2 @@
+// The start: does the Silverlight plug-in's part, which creates the application and runs it.
+new SimpleSLReport.App().Run();
