@@ -27,7 +27,7 @@ namespace Stimulsoft.Report
         {
             foreach (StiBusinessObject businessObject in this._businessObjects.Values)
             {
-                businessObject.Guid = businessObject.Guid ?? Guid.NewGuid().ToString();
+                businessObject.Guid = Guid.NewGuid().ToString();
             }
         }
     }
