@@ -105,10 +105,8 @@ namespace SimpleSLReport
             else
             {
                 PropertyInfo[] infs = type.GetProperties();
-                foreach (var propertyInfo in infs)
+                foreach (var prop in infs)
                 {
-                    var prop = propertyInfo;
-
                     var at = prop.GetCustomAttributes(typeof(DisplayAttribute), true);
                     if (at.Length > 0)
                     {
