@@ -10,10 +10,10 @@ namespace SimpleSLReport
         {
             InitializeComponent();
 
-            DoIt();
+            ShowSampleReport();
         }
 
-        private void DoIt()
+        private void ShowSampleReport()
         {
             List<Entity_Type> l = new List<Entity_Type>();
 
